@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class fanmove : MonoBehaviour 
+{
+
+	public fanmove()
+	{
+	}
+
+
+	void Start ()
+	{
+	}
+
+	void Update ()
+	{
+		// Turns 10 degrees per frame about the Y axis, so the spin speed follows the frame rate.
+		transform.Rotate (0f, 10, 0f);
+	}
+
+}
