@@ -1,0 +1,51 @@
+// Stand-in for the Unity engine's built-in components: no physics world, rendering, animation
+// or sound, only the state the scripts set and read.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Collider : Component
+    {
+    }
+
+    public class Rigidbody : Component
+    {
+        public bool isKinematic;
+        public bool useGravity = true;
+        public Vector3 velocity;
+
+        /// <summary>No mass: the force changes velocity by force times the step.</summary>
+        public void AddForce(Vector3 force) => velocity = velocity + force * Time.deltaTime;
+    }
+
+    public class Animator : Component
+    {
+        public string state = "";
+        public readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+
+        public void Play(string stateName) => state = stateName;
+
+        public void SetFloat(string name, float value) => floats[name] = value;
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; } = true;
+
+        public void Stop(bool withChildren) => isPlaying = false;
+    }
+
+    public class AudioSource : Component
+    {
+        public float volume = 1;
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class RequireComponent : Attribute
+    {
+        public readonly Type type;
+
+        public RequireComponent(Type requiredComponent) => type = requiredComponent;
+    }
+}
