@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class HeroTests : Scene
+public class HeroTests : HostTest
 {
     static Animator Hero()
     {

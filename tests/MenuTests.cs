@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class MenuTests : Scene
+public class MenuTests : HostTest
 {
     [Fact]
     public void MainMenuFollowsThePauseOpensPagesAndAsksBeforeQuitting()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class PropTests : Scene
+public class PropTests : HostTest
 {
     [Fact]
     public void VolumeSliderSetsTheMusicVolume()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class StuntTests : Scene
+public class StuntTests : HostTest
 {
     [Fact]
     public void StuntLevelFailsOnTheStreetAndCompletesAtTheFinish()

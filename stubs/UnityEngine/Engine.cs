@@ -25,7 +25,7 @@ namespace UnityEngine
         internal static Scene scene = new Scene { name = "", buildIndex = -1 };
         static readonly List<Routine> routines = new List<Routine>();
         static double clock;
-        static int frame = 0, pending = -1;
+        static int frame, pending = -1;
         static bool inFrame;
 
         class Routine

@@ -11,11 +11,11 @@ using Xunit;
 /// Each test starts from a reset engine with the game's build settings, and builds its scene
 /// through the console host's commands, as a player of the host would.
 /// </summary>
-public abstract class Scene
+public abstract class HostTest
 {
     readonly StringWriter log = new StringWriter();
 
-    protected Scene()
+    protected HostTest()
     {
         Engine.Reset();
         Console.SetOut(log);
