@@ -25,7 +25,7 @@ public class GamePlay : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Pausing mutes all audio and freezes time, and Resume and Restart set both back to 1.
+    /// Pausing mutes all audio and freezes time, and Resume, Restart, yes and menu set both back to 1.
     /// </summary>
     public void Pause()
     {
@@ -62,12 +62,15 @@ public class GamePlay : MonoBehaviour {
     }
     public void yes()
     {
+        AudioListener.volume = 1;
         SceneManager.LoadScene("loading");
+        Time.timeScale = 1;
     }
     public void menu()
     {
         AudioListener.volume = 1;
         SceneManager.LoadScene(0);
+        Time.timeScale = 1;
 
     }
 

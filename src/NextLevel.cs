@@ -15,9 +15,10 @@ public class NextLevel : MonoBehaviour {
 
     public void nextLevels()
     {
-        // Win, pause and fail screens leave time scale at 0, so it is reset before the next level
-        // loads.
+        // Win, pause and fail screens leave time scale and volume at 0, so both are reset before
+        // the next level loads.
         Time.timeScale = 1;
+        AudioListener.volume = 1;
         SceneManager.LoadScene(levelname);
         AdsManager.Instance.ShowInterstitial();
     }

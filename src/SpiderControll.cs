@@ -105,7 +105,7 @@ public class SpiderControll : MonoBehaviour
         // give 0.04 on x.
         movement = movement * Time.deltaTime * speed;
 
-        rigi.AddForce(transform.position + movement);
+        rigi.MovePosition(transform.position + movement);
     }
 
     public void Jump()

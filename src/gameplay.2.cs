@@ -57,6 +57,7 @@ public class gameplay : MonoBehaviour {
 		// the level.
 		chkpoint1.chance = 2;
 		Application.LoadLevel (0);
+		Time.timeScale = 1;
 		AudioListener.volume = 1;
 		AdsManager.Instance.ShowInterstitial ();
 	}

@@ -18,7 +18,7 @@ public class HeroTests : HostTest
         var body = O("Hero").GetComponent<Rigidbody>();
         Assert.Equal("Level2", PlayerPrefs.GetString("SaveLevel"));
         Assert.Equal(1f, anim.floats["Walk"]);
-        Assert.True(body.velocity.z > 0);
+        Assert.Equal(0.04f, body.transform.position.z, 4);
         Run("send Hero Jump");
         Assert.Equal("Jump", anim.state);
         Run("active bgImage false", "send Hero SimpleFly", "wait 0.02");

@@ -83,19 +83,19 @@ public class MenuTests : HostTest
         Run("send Menu Pause", "send Menu Restart");
         Assert.Equal((4, 1f, 1f), (Loaded, Time.timeScale, AudioListener.volume));
         Assert.Null(O("Menu"));
-        Run("add Menu GamePlay", "wait 0.02", "send Menu yes");
-        Assert.Equal("loading", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Run("add Menu GamePlay", "wait 0.02", "send Menu Pause", "send Menu yes");
+        Assert.Equal(("loading", 1f, 1f), (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name, Time.timeScale, AudioListener.volume));
         Run("scene Level1", "add Menu GamePlay", "wait 0.02", "send Menu Pause", "send Menu menu");
-        Assert.Equal((0, 1f), (Loaded, AudioListener.volume));
+        Assert.Equal((0, 1f, 1f), (Loaded, Time.timeScale, AudioListener.volume));
     }
 
     [Fact]
-    public void NextLevelRestoresTimeAndLoadsItsLevel()
+    public void NextLevelRestoresTimeAndSoundAndLoadsItsLevel()
     {
         Run("scene Level1", "add Next NextLevel", "set Next levelname Level2");
-        Time.timeScale = 0;
+        (Time.timeScale, AudioListener.volume) = (0, 0);
         Run("send Next nextLevels");
-        Assert.Equal((5, 1f), (Loaded, Time.timeScale));
+        Assert.Equal((5, 1f, 1f), (Loaded, Time.timeScale, AudioListener.volume));
     }
 
     [Theory]

@@ -53,8 +53,8 @@ public class StuntTests : HostTest
         Assert.Equal(5, Loaded);
         Assert.Null(O("Car"));
         chkpoint1.chance = 0;
-        Run("add Car gameplay", "send Car manue");
-        Assert.Equal((0, 2), (Loaded, chkpoint1.chance));
+        Run("add Car gameplay", "send Car pause", "wait 0.32", "send Car manue");
+        Assert.Equal((0, 2, 1f), (Loaded, chkpoint1.chance, Time.timeScale));
     }
 
     [Fact]

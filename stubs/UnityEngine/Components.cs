@@ -13,10 +13,9 @@ namespace UnityEngine
     {
         public bool isKinematic;
         public bool useGravity = true;
-        public Vector3 velocity;
 
-        /// <summary>No mass: the force changes velocity by force times the step.</summary>
-        public void AddForce(Vector3 force) => velocity = velocity + force * Time.deltaTime;
+        /// <summary>No physics world: the body is put there at once.</summary>
+        public void MovePosition(Vector3 position) => transform.position = position;
     }
 
     public class Animator : Component

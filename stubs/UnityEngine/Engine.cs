@@ -78,13 +78,8 @@ namespace UnityEngine
                 Call(b, "Start");
             }
             if (Time.timeScale != 0)
-            {
                 foreach (var b in Behaviours(true))
                     Call(b, "FixedUpdate");
-                foreach (var body in objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Rigidbody>()))
-                    if (body != null && !body.isKinematic)
-                        body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
-            }
             foreach (var b in Behaviours(true))
                 Call(b, "Update");
             foreach (var r in routines.ToArray())
