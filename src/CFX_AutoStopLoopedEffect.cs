@@ -5,21 +5,21 @@ public class CFX_AutoStopLoopedEffect : MonoBehaviour {
 
 	public float effectDuration = 2.5f;
 	
-	float d = 0;
+	float timeLeft = 0;
 	
 	void OnEnable()
 	{
 		// The timer restarts each time the object is enabled, so pooled effects stop again.
-		d = effectDuration;
+		timeLeft = effectDuration;
 	}
 	void Update () 
 	{
-		if(d > 0)
+		if(timeLeft > 0)
 		{
-			d -= Time.deltaTime;
+			timeLeft -= Time.deltaTime;
 			// Stopping with true also stops child particle systems, and any translate movement is
 			// disabled along with it.
-			if(d <= 0)
+			if(timeLeft <= 0)
 			{
 				GetComponent<ParticleSystem>().Stop(true);
 				CFX_Demo_Translate movement = gameObject.GetComponent<CFX_Demo_Translate>();

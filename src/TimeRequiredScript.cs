@@ -16,7 +16,7 @@ public class TimeRequiredScript : MonoBehaviour
     
     int minutes;
     int seconds;
-    int time2;
+    int wholeSeconds;
     
     
     // Use this for initialization
@@ -34,14 +34,14 @@ public class TimeRequiredScript : MonoBehaviour
 			{
 				time -= Time.deltaTime;
 				// The cast truncates toward zero. For example, 75.4 s shows 1:15. From 0 down to
-				// just above -1 s, time2 is still 0, so failure fires once time reaches -1.
-				time2 = (int) time;
-				minutes = time2 / 60;
-				seconds = time2 % 60;
+				// just above -1 s, wholeSeconds is still 0, so failure fires once time reaches -1.
+				wholeSeconds = (int) time;
+				minutes = wholeSeconds / 60;
+				seconds = wholeSeconds % 60;
 				timerLabel.text = string.Format("{0:0}:{1:00}", minutes, seconds );
 			}
 			// Runs only once, because the flag stops both the countdown and this block.
-			if (time2 < 0 && !islevelfailed)
+			if (wholeSeconds < 0 && !islevelfailed)
 			{
 				islevelfailed = true;
 				Time.timeScale = 0;

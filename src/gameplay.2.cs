@@ -35,13 +35,13 @@ public class gameplay : MonoBehaviour {
 			firework.SetActive (true);
 			StartCoroutine (level_comp ());
 			PlayerPrefs.SetInt ("score", PlayerPrefs.GetInt ("score") + 300);
-			int smoothNumber = PlayerPrefs.GetInt("count");
+			int count = PlayerPrefs.GetInt("count");
 			// Scene 2 is level 1, so finishing it with count 1 raises count to 2; replaying an
 			// unlocked level leaves count unchanged.
-			if (Application.loadedLevel > smoothNumber) {
-				smoothNumber++;
+			if (Application.loadedLevel > count) {
+				count++;
 			}
-			PlayerPrefs.SetInt ("count", smoothNumber);
+			PlayerPrefs.SetInt ("count", count);
 			Debug.Log ("hhckc");
 		}
 	}

@@ -8,8 +8,8 @@ public class level_selecion : MonoBehaviour {
 	void Start () {
 		// Each finished level hides one more lock image; count must not exceed the length of
 		// lockimage or indexing throws.
-		int arraylength = PlayerPrefs.GetInt ("count");
-		for (int i = 0; i < arraylength; i++) {
+		int count = PlayerPrefs.GetInt ("count");
+		for (int i = 0; i < count; i++) {
 			lockimage [i].SetActive (false);
 		}
 	}

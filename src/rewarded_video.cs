@@ -59,10 +59,10 @@ public class rewarded_video : MonoBehaviour {
 	public void adsRemove()
 	{
 
-		int color = PlayerPrefs.GetInt ("noadd");
+		int noAds = PlayerPrefs.GetInt ("noadd");
 
 		// The flag goes from 0 to 1 only once, so repeated taps leave it at 1.
-		if (color == 0) {
+		if (noAds == 0) {
 			Debug.Log ("chk");
 			PlayerPrefs.SetInt ("noadd", PlayerPrefs.GetInt ("noadd") + 1);
 			PlayerPrefs.Save ();

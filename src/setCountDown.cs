@@ -1,11 +1,11 @@
 using UnityEngine;
 
 public class setCountDown : MonoBehaviour {
-	gamecount GMS;
+	gamecount gameManager;
 	public void setCountDownNow()
 	{
 		// Needs an object named "GameManager" with a gamecount component in the scene.
-		GMS = GameObject.Find ("GameManager").GetComponent<gamecount> ();
-		GMS.countDownImage = true ;
+		gameManager = GameObject.Find ("GameManager").GetComponent<gamecount> ();
+		gameManager.countDownImage = true ;
 	}
 }
