@@ -30,12 +30,12 @@ public class LevelSelection : MonoBehaviour
         PlayerPrefs.SetString("levels", levelName);
 
         SceneManager.LoadScene("Loading_Level");
-        StartCoroutine(loadleve());
+        StartCoroutine(loadLevel());
 	}
 
 
 
-    IEnumerator loadleve()
+    IEnumerator loadLevel()
     {
 
         yield return new WaitForSeconds(1.0f);

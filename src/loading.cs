@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 public class loading : MonoBehaviour {
 
 	void Start () {
-		StartCoroutine (loading12 ());
+		StartCoroutine (waitAndLoad ());
 	}
 
 	void Update () 
@@ -12,7 +12,7 @@ public class loading : MonoBehaviour {
 
 	}
 
-	IEnumerator loading12()
+	IEnumerator waitAndLoad()
 	{
 		// Scaled game time, so a zero Time.timeScale holds this wait.
 		yield return new WaitForSeconds (10);
