@@ -62,10 +62,9 @@ public class SpiderControll : MonoBehaviour
     {
       
        
-        string cuName = SceneManager.GetActiveScene().name;
         // Entering a level saves its scene name, which LevelManager unlocks from, so scene names
         // must match its strings exactly.
-        PlayerPrefs.SetString("SaveLevel", cuName);
+        PlayerPrefs.SetString("SaveLevel", SceneManager.GetActiveScene().name);
         anim = GetComponent<Animator>();
         rigi = GetComponent<Rigidbody>();
     }

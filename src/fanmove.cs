@@ -3,11 +3,6 @@ using UnityEngine;
 public class fanmove : MonoBehaviour 
 {
 
-	public fanmove()
-	{
-	}
-
-
 	void Start ()
 	{
 	}

@@ -10,7 +10,6 @@ public class rewarded_video : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		scoretext.text = PlayerPrefs.GetInt ("score").ToString ();
-		PlayerPrefs.GetInt ("noadd").ToString ();
 	}
 	
 	// Update is called once per frame
